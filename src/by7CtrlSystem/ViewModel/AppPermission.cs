@@ -66,7 +66,7 @@ namespace by7CtrlSystem.ViewModel
         /// </summary>
         public async Task<Tuple<string,bool>> GetStorageAccess()
         {
-            PermissionStatus permissionsStatus = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
+            PermissionStatus permissionsStatus = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Storage);
 
             string retResponse = "";
             bool res = false;
