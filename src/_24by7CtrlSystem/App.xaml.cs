@@ -1,5 +1,3 @@
-using System.Xml.Serialization;
-
 using Xamarin.Forms;
 
 namespace _24by7CtrlSystem
