@@ -50,19 +50,19 @@ namespace _24by7CtrlSystem
             {
 
                 AppPermission permission = new AppPermission();
-                var res = await permission.GetCameraAccess();
+                var cameraAccess = await permission.GetCameraAccess();
 
-                if (!res.Item2)
+                if (!cameraAccess.Item2)
                 {
                     // Awaiting the alert means the storage request waits until this alert is
                     // dismissed.
-                    await Application.Current.MainPage.DisplayAlert("Message", res.Item1, "OK");
+                    await Application.Current.MainPage.DisplayAlert("Message", cameraAccess.Item1, "OK");
                 }
 
-                var ress = await permission.GetStorageAccess();
-                if (!ress.Item2)
+                var storageAccess = await permission.GetStorageAccess();
+                if (!storageAccess.Item2)
                 {
-                    await Application.Current.MainPage.DisplayAlert("Message", ress.Item1, "OK");
+                    await Application.Current.MainPage.DisplayAlert("Message", storageAccess.Item1, "OK");
                 }
                 
             }
